@@ -727,7 +727,7 @@ public class LevelManager1 : MonoBehaviour
             GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo] + "";
             GameController._instance.Panels[4].SetActive(true);
             // Freezes scaled time: Update's bar, Invoke delays and physics all stop until
-            // something restores timeScale, presumably StartGame's caller through Panels[4].
+            // StartGame, the button of Panels[4], restores timeScale.
             Time.timeScale = 0;
 
         }
@@ -770,6 +770,8 @@ public class LevelManager1 : MonoBehaviour
     /// </summary>
     public void StartGame()
     {
+        Time.timeScale = 1;
+        GameController._instance.Panels[4].SetActive(false);
         GameController._instance.Panels[0].SetActive(true);
         // The countdown flag is set before timecounter is loaded. Both happen in the same call, so
         // no frame runs in between.

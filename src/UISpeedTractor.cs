@@ -29,6 +29,7 @@ public class UISpeedTractor : MonoBehaviour
         // Speed is mapped onto the min..max range and clamped to 0..1. With min 0, max 100 and
         // speed 50, the angle is 17.2.
         float a = Mathf.Lerp(minSpeed, maxSpeed, Mathf.InverseLerp(min, max, speed));
+        thisSpeed.transform.localEulerAngles = new Vector3(0, 0, a);
 
     }
     

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Front control of the tractor; Frontbacktractor enables it and RearArron in turn.
+/// </summary>
+public class FrontArrow : MonoBehaviour
+{
+}

@@ -677,7 +677,7 @@ public class LevelManager1 : MonoBehaviour
         {
             truckPosChange();
         }
-        if (GameController._instance.LevelNo == 3 || GameController._instance.LevelNo == 12)
+        if (GameController._instance.LevelNo == 3 || GameController._instance.LevelNo == 13)
         {
             truckPosChange();
         }

@@ -37,8 +37,9 @@ public class Scene
 
     void Trigger(string name, string tag)
     {
-        Make(name).tag = tag;
-        Objects[name].AddComponent<Collider>();
+        var trigger = Make(name);
+        trigger.tag = tag;
+        trigger.AddComponent<Collider>();
     }
 
     void BuildExcavator()

@@ -16,7 +16,6 @@ namespace UnityEngine
             public readonly string name;
             public readonly IEnumerator body;
             public double due;
-            public bool stopped;
             public Routine(MonoBehaviour owner, string name, IEnumerator body) { this.owner = owner; this.name = name; this.body = body; }
         }
 
@@ -90,7 +89,7 @@ namespace UnityEngine
         {
             try
             {
-                if (routine.stopped || !routine.body.MoveNext() || routine.stopped) return;
+                if (!routine.body.MoveNext()) return;
             }
             catch (Exception e)
             {
@@ -100,14 +99,8 @@ namespace UnityEngine
             Schedule(routine, (routine.body.Current as WaitForSeconds)?.seconds ?? 0);
         }
 
-        internal static void Stop(MonoBehaviour owner, string name)
-        {
-            foreach (var r in waiting.Where(r => r.owner == owner && r.name == name && r.body != null).ToList())
-            {
-                r.stopped = true;
-                waiting.Remove(r);
-            }
-        }
+        internal static void Stop(MonoBehaviour owner, string name) =>
+            waiting.RemoveAll(r => r.owner == owner && r.name == name && r.body != null);
 
         /// <summary>
         /// Calls the named method (of any access, instance or static) with as many arguments, text

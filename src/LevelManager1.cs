@@ -700,10 +700,10 @@ public class LevelManager1 : MonoBehaviour
             GameController._instance.Skipbtn.SetActive(false);
             // The start camera is found by its tag. If no active object has the tag, the null
             // check skips hiding it.
-            GameObject a = GameObject.FindGameObjectWithTag("Startcamera");
-            if (a != null)
+            GameObject startCamera = GameObject.FindGameObjectWithTag("Startcamera");
+            if (startCamera != null)
             {
-                a.SetActive(false);
+                startCamera.SetActive(false);
             }
             print("abc tester");
             // Vehicle choices 0, 1 and 2 map to LevelTrucks[6], [7] and [8]. This is the same
@@ -722,9 +722,8 @@ public class LevelManager1 : MonoBehaviour
             }
             // Child 1 of this object is the intro or objective overlay. StartGame hides it again.
             gameObject.transform.GetChild(1).gameObject.SetActive(true);
-            // Objectivelevels is indexed by LevelNo, so it needs an entry for every level. Adding
-            // "" turns the entry into a string.
-            GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo] + "";
+            // Objectivelevels is indexed by LevelNo, so it needs an entry for every level.
+            GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo];
             GameController._instance.Panels[4].SetActive(true);
             // Freezes scaled time: Update's bar, Invoke delays and physics all stop until
             // StartGame, the button of Panels[4], restores timeScale.

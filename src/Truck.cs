@@ -17,7 +17,7 @@ public class Truck : MonoBehaviour
 	/// True while the cover is at its starting angle; each press of key_cover flips it and adds or
 	/// removes angelFB_cover.
 	/// </summary>
-	private bool a=true;
+	private bool coverAtStart=true;
 	
 	
 	public  Transform Piston1,Piston2;
@@ -64,14 +64,14 @@ public class Truck : MonoBehaviour
 		}
 		
 		
-		if(ControlFreak2.CF2Input.GetKeyDown(key_cover) && a){
+		if(ControlFreak2.CF2Input.GetKeyDown(key_cover) && coverAtStart){
             // Rotations compose onto the target, so two presses cancel out and bring the cover
             // back to its start.
             tRotation_cover *= Quaternion.AngleAxis(angelFB_cover, Vector3.left);
-			a=false;
-		}else if(ControlFreak2.CF2Input.GetKeyDown(key_cover) && !a){
+			coverAtStart=false;
+		}else if(ControlFreak2.CF2Input.GetKeyDown(key_cover) && !coverAtStart){
             tRotation_cover *= Quaternion.AngleAxis(-angelFB_cover, Vector3.left);
-			a=true;
+			coverAtStart=true;
 		}
         // Eases toward the target at a rate of 3 per second (10 * 0.3), so the cover settles
         // gradually rather than snapping.

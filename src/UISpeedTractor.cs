@@ -5,12 +5,12 @@ public class UISpeedTractor : MonoBehaviour
 {
     
     //旋转最小值(转速小时)和最大值(转速大时)
-    static float minSpeed = 117.7f;
+    static float minSpeedAngle = 117.7f;
     /// <summary>
     /// A lower bound bigger than the upper one makes the needle angle fall as speed rises: min
     /// speed gives 117.7, max speed gives -83.3.
     /// </summary>
-    static float maxSpeed = -83.3f;
+    static float maxSpeedAngle = -83.3f;
     static UISpeedTractor thisSpeed;
 
      void Start()
@@ -28,8 +28,8 @@ public class UISpeedTractor : MonoBehaviour
     {
         // Speed is mapped onto the min..max range and clamped to 0..1. With min 0, max 100 and
         // speed 50, the angle is 17.2.
-        float a = Mathf.Lerp(minSpeed, maxSpeed, Mathf.InverseLerp(min, max, speed));
-        thisSpeed.transform.localEulerAngles = new Vector3(0, 0, a);
+        float angle = Mathf.Lerp(minSpeedAngle, maxSpeedAngle, Mathf.InverseLerp(min, max, speed));
+        thisSpeed.transform.localEulerAngles = new Vector3(0, 0, angle);
 
     }
     
